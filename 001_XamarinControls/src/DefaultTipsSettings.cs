@@ -9,12 +9,11 @@ namespace  Xamarin.Controls {
 		}
 
 		/// <summary>
-		/// Getter-only properties with no initializer, so every text is null unless a subclass
-		/// supplies them.
+		/// Getter-only properties with plain default texts.
 		/// </summary>
-		public string TitleText { get; }
-		public string QuitButtonText { get; }
-		public string ShowAtStartupText { get; }
+		public string TitleText { get; } = "Tip of the Day";
+		public string QuitButtonText { get; } = "Close";
+		public string ShowAtStartupText { get; } = "Show tips at startup";
 
 	}
 }

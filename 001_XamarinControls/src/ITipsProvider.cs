@@ -1,7 +1,6 @@
 namespace Xamarin.Controls {
 	/// <summary>
-	/// Supplies tip texts; indexes passed to GetTip are not limited to 0..TipsCount - 1 by the
-	/// view.
+	/// Supplies tip texts; the view passes GetTip indexes from 0 to TipsCount - 1.
 	/// </summary>
 	public interface ITipsProvider {
 		int TipsCount { get; }

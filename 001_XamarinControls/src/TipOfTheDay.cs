@@ -19,7 +19,7 @@ namespace Xamarin.Controls {
 		static readonly NSString NsLastTipIndexKey = new NSString(LastTipIndexKey);
 
 		static Action<int> LastTipIndexChanged = delegate {};
-		static Action<bool> ShowAtStartupValueChanged = delegate {};
+		static Action<bool> ShowAtStartupValueChanged = HandleShowAtStartupValueChanged;
 
 		public static bool ShowAtStartup {
 			set {

@@ -91,6 +91,9 @@ namespace Xamarin.Controls {
 			textView.Editable = false;
 			textView.TextColor = Styles.TextViewColor;
 			textView.Font = Styles.TextViewFont;
+			// Below the header and above the buttons panel, TextViewPadding from the sides.
+			textView.Frame = new RectangleF (TextViewPadding, HeaderBottomPadding + 40, Frame.Width - 2 * TextViewPadding,
+				Frame.Height - HeaderBottomPadding - 40 - ButtonsPanelHeight);
 			AddSubview (textView);
 			UpdateTextView ();
 		}
@@ -109,6 +112,16 @@ namespace Xamarin.Controls {
 		   		nextButtonWidth,  nextImage.Size.Width + 5);
 			nextButton.TouchUpInside += HandleNext;
 			AddSubview (nextButton);
+
+			// Sized and centred by the same rule, ButtonsPadding to the left of the next button.
+			var prevImage = UIImage.FromResource (Assembly.GetAssembly (typeof (TipOfTheDayView<TTipProvider, TTipSettings>)), "tips_prev.png");
+			var prevButtonWidth = prevImage.Size.Width + 5;
+			prevButton = new PrevTipButton ("tips_prev.png");
+			prevButton.Frame = new RectangleF (nextButton.Frame.X - ButtonsPadding - prevButtonWidth,
+				Frame.Height - ButtonsPanelHeight / 2 - prevButton.Frame.Height / 2,
+				prevButtonWidth, prevImage.Size.Width + 5);
+			prevButton.TouchUpInside += HandlePrev;
+			AddSubview (prevButton);
 
 
 			quitButton = new QuitButton (tipsSettings.QuitButtonText);
@@ -139,8 +152,7 @@ namespace Xamarin.Controls {
 		}
 
 		void HandleNext (object sender, EventArgs e) {
-			// No bound check here; the index can pass TipsCount - 1, so the provider's GetTip must
-			// cope with any value it receives.
+			// No bound check here; UpdateButtons disables the next button on the last tip.
 			OnTipIndexChanged (tipIndex + 1);
 		}
 
@@ -148,6 +160,15 @@ namespace Xamarin.Controls {
 			OnTipIndexChanged (tipIndex - 1);
 		}
 
+
+		void UpdateTextView () {
+			textView.Text = tipsProvider.GetTip (tipIndex);
+		}
+
+		void UpdateButtons () {
+			prevButton.Enabled = tipIndex > 0;
+			nextButton.Enabled = tipIndex < tipsProvider.TipsCount - 1;
+		}
 
 		void HandleQuit (object sender, EventArgs e)
 		{

@@ -7,8 +7,8 @@ using MonoTouch.UIKit;
 namespace Pioneer
 {	  
 	/// <summary>
-	/// Every member here only binds a native selector; the C# bodies are empty, so calls do nothing
-	/// unless the native class supplies the behaviour.
+	/// Every member here binds a native selector: its body sends that selector, with its arguments,
+	/// to the native object.
 	/// </summary>
 	[Register("PPioneerManager", true)]
 	public class PPioneerManager : NSObject
@@ -19,7 +19,9 @@ namespace Pioneer
 		/// </summary>
 		public virtual PPioneerManagerDelegate Delegate{
 			[Export ("setDelegate:", ArgumentSemantic.Assign)]
-			set {}
+			set {
+				MonoTouch.ObjCRuntime.Messaging.void_objc_msgSend_IntPtr (Handle, Selector.GetHandle ("setDelegate:"), value == null ? IntPtr.Zero : value.Handle);
+			}
 		}
 		
 		/// <summary>
@@ -27,27 +29,37 @@ namespace Pioneer
 		/// </summary>
 		public virtual UIWindow SubWindow{
 			[Export ("setSubWindow:", ArgumentSemantic.Assign)]
-			set {}
+			set {
+				MonoTouch.ObjCRuntime.Messaging.void_objc_msgSend_IntPtr (Handle, Selector.GetHandle ("setSubWindow:"), value == null ? IntPtr.Zero : value.Handle);
+			}
 		}
 		
 		public virtual bool EnableSimulatorTouch{
 			[Export ("setEnableSimulatorTouch:")]
-			set{}
+			set {
+				MonoTouch.ObjCRuntime.Messaging.void_objc_msgSend_bool (Handle, Selector.GetHandle ("setEnableSimulatorTouch:"), value);
+			}
 		}
 		
 		public virtual bool EnableSubwindowOniPhone{
 			[Export ("setEnableSubwindowOniPhone:")]
-			set{}
+			set {
+				MonoTouch.ObjCRuntime.Messaging.void_objc_msgSend_bool (Handle, Selector.GetHandle ("setEnableSubwindowOniPhone:"), value);
+			}
 		}
 		
 		public virtual bool ForceParkingWall{
 			[Export ("setForceParkingWall:")]
-			set{}
+			set {
+				MonoTouch.ObjCRuntime.Messaging.void_objc_msgSend_bool (Handle, Selector.GetHandle ("setForceParkingWall:"), value);
+			}
 		}
 		
 		public virtual bool IsBackgroundModeEnabled{
 			[Export ("setIsBackgroundModeEnabled:")]
-			set{}
+			set {
+				MonoTouch.ObjCRuntime.Messaging.void_objc_msgSend_bool (Handle, Selector.GetHandle ("setIsBackgroundModeEnabled:"), value);
+			}
 		}
 		
 		/// <summary>
@@ -55,7 +67,9 @@ namespace Pioneer
 		/// </summary>
 		public virtual PApplicationType ApplicationType{
 			[Export ("setPApplicationType:")]
-			set {}
+			set {
+				MonoTouch.ObjCRuntime.Messaging.void_objc_msgSend_int (Handle, Selector.GetHandle ("setPApplicationType:"), (int) value);
+			}
 		}      
 		
 		/// <summary>
@@ -63,12 +77,15 @@ namespace Pioneer
 		/// </summary>
 		public virtual string[] ConnectableProtocolNames{
 			[Export ("setConnectableProtocolNames:", ArgumentSemantic.Retain)]
-			set {}
+			set {
+				MonoTouch.ObjCRuntime.Messaging.void_objc_msgSend_IntPtr (Handle, Selector.GetHandle ("setConnectableProtocolNames:"), NSArray.FromStrings (value).Handle);
+			}
 		} 
 		
 		[Export ("requestAccessoryToHomeScreen")]
 		public virtual void RequestAccessoryToHomeScreen ()
 		{
+			MonoTouch.ObjCRuntime.Messaging.void_objc_msgSend (Handle, Selector.GetHandle ("requestAccessoryToHomeScreen"));
 		}
 		
 		/// <summary>
@@ -78,51 +95,61 @@ namespace Pioneer
 		[Export ("applicationDidFinishLaunching")]
 		public virtual void ApplicationDidFinishLaunching ()
 		{
+			MonoTouch.ObjCRuntime.Messaging.void_objc_msgSend (Handle, Selector.GetHandle ("applicationDidFinishLaunching"));
 		}
 		
 		[Export ("applicationWillResignActive")]
 		public virtual void ApplicationWillResignActive ()
 		{
+			MonoTouch.ObjCRuntime.Messaging.void_objc_msgSend (Handle, Selector.GetHandle ("applicationWillResignActive"));
 		}
 		
 		[Export ("applicationDidEnterBackground")]
 		public virtual void ApplicationDidEnterBackground ()
 		{
+			MonoTouch.ObjCRuntime.Messaging.void_objc_msgSend (Handle, Selector.GetHandle ("applicationDidEnterBackground"));
 		}
 		
 		[Export ("applicationWillEnterForeground")]
 		public virtual void ApplicationWillEnterForeground ()
 		{
+			MonoTouch.ObjCRuntime.Messaging.void_objc_msgSend (Handle, Selector.GetHandle ("applicationWillEnterForeground"));
 		}
 		
 		[Export ("applicationDidBecomeActive")]
 		public virtual void ApplicationDidBecomeActive ()
 		{
+			MonoTouch.ObjCRuntime.Messaging.void_objc_msgSend (Handle, Selector.GetHandle ("applicationDidBecomeActive"));
 		}
 		
 		[Export ("applicationWillTerminate")]
 		public virtual void ApplicationWillTerminate ()
 		{
+			MonoTouch.ObjCRuntime.Messaging.void_objc_msgSend (Handle, Selector.GetHandle ("applicationWillTerminate"));
 		}
 		
 		[Export ("psendData:")]
 		public virtual void PsendData (NSData data)
 		{
+			MonoTouch.ObjCRuntime.Messaging.void_objc_msgSend_IntPtr (Handle, Selector.GetHandle ("psendData:"), data.Handle);
 		}
 		
 		[Export ("prequestAVstateChange:withStatus:")]
 		public virtual void PrequestAVstateChange (PAVType type, PAVStatus status)
 		{
+			MonoTouch.ObjCRuntime.Messaging.void_objc_msgSend_int_int (Handle, Selector.GetHandle ("prequestAVstateChange:withStatus:"), (int) type, (int) status);
 		}
 		
 		[Export ("pphoneCallRequest:")]
 		public virtual void PphoneCallRequest (string phonenumber)
 		{
+			MonoTouch.ObjCRuntime.Messaging.void_objc_msgSend_IntPtr (Handle, Selector.GetHandle ("pphoneCallRequest:"), new NSString (phonenumber).Handle);
 		}
 		
 		[Export ("pvoiceRecognitionRequest:")]
 		public virtual void PvoiceRecognitionRequest (PVRRequestStatus status)
 		{
+			MonoTouch.ObjCRuntime.Messaging.void_objc_msgSend_int (Handle, Selector.GetHandle ("pvoiceRecognitionRequest:"), (int) status);
 		}
 		
 		/// <summary>

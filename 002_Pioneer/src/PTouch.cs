@@ -43,22 +43,30 @@ namespace Pioneer
 		/// </summary>
 		public virtual double Timestamp{
 			[Export ("setTimestamp:")]
-			set {}
+			set {
+				MonoTouch.ObjCRuntime.Messaging.void_objc_msgSend_Double (Handle, Selector.GetHandle ("setTimestamp:"), value);
+			}
 		}
 		
 		public virtual PTouchPhase Phase{
 			[Export ("setPhase:")]
-			set {}
+			set {
+				MonoTouch.ObjCRuntime.Messaging.void_objc_msgSend_int (Handle, Selector.GetHandle ("setPhase:"), (int) value);
+			}
 		}
 		
 		public virtual int PathIndex{
 			[Export ("setPathIndex:")]
-			set {}
+			set {
+				MonoTouch.ObjCRuntime.Messaging.void_objc_msgSend_int (Handle, Selector.GetHandle ("setPathIndex:"), value);
+			}
 		}
 		
 		public virtual int PathIdentity{
 			[Export ("setPathIdentity:")]
-			set {}
+			set {
+				MonoTouch.ObjCRuntime.Messaging.void_objc_msgSend_int (Handle, Selector.GetHandle ("setPathIdentity:"), value);
+			}
 		}
 		
 		/// <summary>
@@ -69,6 +77,7 @@ namespace Pioneer
 		[Export("setTapCount:newTime:newPathIdentity:")]
 		public virtual void SetTapCount(PointF location, double newTimestamp, int newPathIdentity)
 		{
+			Messaging.void_objc_msgSend_PointF_Double_int (Handle, Selector.GetHandle ("setTapCount:newTime:newPathIdentity:"), location, newTimestamp, newPathIdentity);
 		}
 		
 		/// <summary>
@@ -77,6 +86,7 @@ namespace Pioneer
 		[Export("setLocationInWindow:resetPrevious:")]
 		public virtual void SetLocationInWindow(PointF location, bool reset)
 		{
+			MonoTouch.ObjCRuntime.Messaging.void_objc_msgSend_PointF_bool (Handle, Selector.GetHandle ("setLocationInWindow:resetPrevious:"), location, reset);
 		}		
 		
 		protected override void Dispose (bool disposing)
@@ -155,12 +165,16 @@ namespace Pioneer
 
 		public virtual double MinimumPressDuration{
 			[Export("setMinimumPressDuration:")]
-			set{}
+			set{
+				MonoTouch.ObjCRuntime.Messaging.void_objc_msgSend_Double (Handle, Selector.GetHandle ("setMinimumPressDuration:"), value);
+			}
 		}
 		
 		public virtual float AllowableMovement{
 			[Export("setAllowableMovement:")]
-			set{}
+			set{
+				MonoTouch.ObjCRuntime.Messaging.void_objc_msgSend_float (Handle, Selector.GetHandle ("setAllowableMovement:"), value);
+			}
 		}
 	} 
 	
@@ -192,6 +206,7 @@ namespace Pioneer
 		[Export("setTranslation:inView:")]
 		public virtual void SetTranslationinView(PointF translation, UIView view)
 		{
+			MonoTouch.ObjCRuntime.Messaging.void_objc_msgSend_PointF_IntPtr (Handle, Selector.GetHandle ("setTranslation:inView:"), translation, view == null ? IntPtr.Zero : view.Handle);
 		}
 
 		/// <summary>
@@ -230,7 +245,9 @@ namespace Pioneer
 		
 		public virtual float ScaleThreshold{
 			[Export("setScaleThreshold:")]
-			set{}
+			set{
+				MonoTouch.ObjCRuntime.Messaging.void_objc_msgSend_float (Handle, Selector.GetHandle ("setScaleThreshold:"), value);
+			}
 		}
 	}
 	
@@ -261,12 +278,16 @@ namespace Pioneer
 		
 		public virtual int NumberOfTapsRequired{
 			[Export("setNumberOfTapsRequired:")]
-			set{}
+			set{
+				MonoTouch.ObjCRuntime.Messaging.void_objc_msgSend_int (Handle, Selector.GetHandle ("setNumberOfTapsRequired:"), value);
+			}
 		}
 		
 		public virtual int NumberOfTouchesRequired{
 			[Export("setNumberOfTouchesRequired:")]
-			set{}
+			set{
+				MonoTouch.ObjCRuntime.Messaging.void_objc_msgSend_int (Handle, Selector.GetHandle ("setNumberOfTouchesRequired:"), value);
+			}
 		}
 	}
 }

@@ -1,3 +1,4 @@
+using System.Drawing;
 using MonoTouch.UIKit;
 using MonoTouch.CoreGraphics;
 
@@ -13,7 +14,8 @@ namespace Xamarin.Controls.Buttons {
 
 		public QuitButton (string text)
 		{
-		
+			SetTitle (text, UIControlState.Normal);
+			Frame = new RectangleF (0, 0, 120, 40);
 	  	}
 	}
 }

@@ -1,3 +1,5 @@
+using System.Drawing;
+using System.Reflection;
 using MonoTouch.UIKit;
 using MonoTouch.CoreGraphics;
 
@@ -10,6 +12,9 @@ namespace Xamarin.Controls.Buttons {
 
 		public TipNavigationButton (string buttonName)
 		{
+			var image = UIImage.FromResource (Assembly.GetAssembly (typeof (TipNavigationButton)), buttonName);
+			SetImage (image, UIControlState.Normal);
+			Frame = new RectangleF (0, 0, image.Size.Width, image.Size.Height);
 	  	}
 	}
 }
