@@ -60,6 +60,9 @@ public class TipOfTheDayTests {
 			Assert.Equal (1, view.Alpha);
 			Assert.Equal (new [] { showAtStartup, title }, Tree (view).OfType<UILabel> ().Select (l => l.Text));
 			Assert.Equal ("tip 0", Tip (view));
+			var text = Tree (view).OfType<UITextView> ().Single ().Frame;
+			Assert.True (!text.IsEmpty && view.Bounds.Contains (text));
+			Assert.True (Button (view, "PrevTipButton").Frame.Right < Button (view, "NextTipButton").Frame.Left);
 			Assert.Equal (quit, Button (view, "QuitButton").Title (UIControlState.Normal));
 			Assert.NotNull (Button (view, "NextTipButton").ImageForState (UIControlState.Normal));
 			Assert.NotNull (Button (view, "PrevTipButton").ImageForState (UIControlState.Normal));

@@ -13,7 +13,6 @@ namespace MonoTouch.ObjCRuntime {
 	public enum ArgumentSemantic {
 		None = -1,
 		Assign = 0,
-		Copy = 1,
 		Retain = 2,
 	}
 
