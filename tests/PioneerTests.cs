@@ -132,5 +132,11 @@ public class PioneerTests {
 		Assert.Equal (new [] { "setTranslation:inView: {X=3, Y=4} MonoTouch.UIKit.UIView" }, Sent (pan));
 		Assert.Equal (new [] { "setTimestamp: 1.25", "setPhase: 3", "setPathIndex: 1", "setPathIdentity: 7",
 			"setLocationInWindow:resetPrevious: {X=5, Y=6} True" }, Sent (touch));
+
+		// Recognizers that native code made, from a nib for one, wrapped by their handles.
+		var made = (IntPtr) 0x600000a10000;
+		var wrappers = new PUIGestureRecognizer [] { new PUILongPressGestureRecognizer (made), new PUIPanGestureRecognizer (made + 1),
+			new PUIPinchGestureRecognizer (made + 2), new PUITapGestureRecognizer (made + 3) };
+		Assert.Equal (wrappers, Enumerable.Range (0, 4).Select (i => (PUIGestureRecognizer) Runtime.GetNSObject (made + i)));
 	}
 }

@@ -106,12 +106,12 @@ namespace Xamarin.Controls {
 				return;
 			} else {
 				bgView.ClosedClicked += delegate {
-					// Assumes the tips view is the topmost subview of the window, since it was
-					// added last; nothing to remove on an empty window.
+					// The tips view fades and goes, whatever the app added to the window since;
+					// nothing to remove on an empty window.
 					if (window.Subviews.Length == 0) {
 						return;
 					}
-					var mainView = window.Subviews[window.Subviews.Length - 1];
+					var mainView = bgView;
 
                     UIView.BeginAnimations ("Ani_Fade");
                     UIView.SetAnimationCurve (UIViewAnimationCurve.EaseInOut);

@@ -131,6 +131,15 @@ namespace Pioneer
 		public virtual void ResetGesture()
 		{
 		}
+
+		public PUIGestureRecognizer ()
+		{
+		}
+
+		[EditorBrowsable(EditorBrowsableState.Advanced)]
+		public PUIGestureRecognizer (IntPtr handle) : base (handle)
+		{
+		}
 	}
 	
 	[Register("PUILongPressGestureRecognizer", true)]
@@ -159,7 +168,7 @@ namespace Pioneer
 		}
 
 		[EditorBrowsable(EditorBrowsableState.Advanced)]
-		public PUILongPressGestureRecognizer (IntPtr handle)
+		public PUILongPressGestureRecognizer (IntPtr handle) : base (handle)
 		{
 		}
 
@@ -199,7 +208,7 @@ namespace Pioneer
 		}
 
 		[EditorBrowsable(EditorBrowsableState.Advanced)]
-		public PUIPanGestureRecognizer (IntPtr handle)
+		public PUIPanGestureRecognizer (IntPtr handle) : base (handle)
 		{
 		}
 		
@@ -239,7 +248,7 @@ namespace Pioneer
 		}
 
 		[EditorBrowsable(EditorBrowsableState.Advanced)]
-		public PUIPinchGestureRecognizer (IntPtr handle)
+		public PUIPinchGestureRecognizer (IntPtr handle) : base (handle)
 		{
 		}
 		
@@ -272,7 +281,7 @@ namespace Pioneer
 		}
 
 		[EditorBrowsable(EditorBrowsableState.Advanced)]
-		public PUITapGestureRecognizer (IntPtr handle)
+		public PUITapGestureRecognizer (IntPtr handle) : base (handle)
 		{
 		}
 		

@@ -12,6 +12,12 @@ namespace MonoTouch.Foundation {
 			Handle = Runtime.Register (this);
 		}
 
+		/// <summary>Wraps the native object that native code made at this handle.</summary>
+		public NSObject (IntPtr handle)
+		{
+			Handle = Runtime.Wrap (handle, this);
+		}
+
 		public IntPtr Handle { get; private set; }
 
 		public void Dispose ()

@@ -54,6 +54,12 @@ namespace MonoTouch.ObjCRuntime {
 			return handle;
 		}
 
+		internal static IntPtr Wrap (IntPtr handle, NSObject obj)
+		{
+			(Find (handle) ?? (natives [handle] = new Native ())).Managed = obj;
+			return handle;
+		}
+
 		internal static void Unregister (IntPtr handle)
 		{
 			natives.Remove (handle);

@@ -242,6 +242,13 @@ namespace MonoTouch.UIKit {
 	}
 
 	public class UIGestureRecognizer : NSObject {
+		public UIGestureRecognizer ()
+		{
+		}
+
+		public UIGestureRecognizer (IntPtr handle) : base (handle)
+		{
+		}
 	}
 
 	public class UINavigationItem : NSObject {
