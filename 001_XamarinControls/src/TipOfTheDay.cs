@@ -74,19 +74,17 @@ namespace Xamarin.Controls {
 
 			
         	var frame = new System.Drawing.RectangleF (0, 0, window.Bounds.Width, window.Bounds.Height);
-			var bgView = new TipOfTheDayView<TTipProvider, TTipSettings> (frame);
+			var tipsView = new TipOfTheDayView<TTipProvider, TTipSettings> (frame);
 			
 
 			
-			UIViewAnimationCurve animationCurve;
 			var animationDuration = 0.75f;
-			UIViewAnimationTransition animationTransition;
 
 			// This replaces the static handler on every call rather than adding to it, so repeated
 			// Show calls do not pile up handlers.
 			ShowAtStartupValueChanged = HandleShowAtStartupValueChanged;
-			bgView.ShowAtStartupValueChanged += ShowAtStartupValueChanged;
-			bgView.TipIndexChanged += HandleTipIndexChanged;
+			tipsView.ShowAtStartupValueChanged += ShowAtStartupValueChanged;
+			tipsView.TipIndexChanged += HandleTipIndexChanged;
 			
 			
 			if (viewController != null) {
@@ -94,31 +92,30 @@ namespace Xamarin.Controls {
 
 				var tipsVc = new UIViewController ();
 				tipsVc.NavigationItem.HidesBackButton = true;
-				tipsVc.View = bgView;
+				tipsVc.View = tipsView;
 				tipsVc.NavigationItem.SetHidesBackButton (true, false);
 
 				// With a view controller the tips screen is pushed and popped on its navigation
 				// controller; this requires the controller to have one.
-				bgView.ClosedClicked += () => viewController.NavigationController.PopViewControllerAnimated (true);
+				tipsView.ClosedClicked += () => viewController.NavigationController.PopViewControllerAnimated (true);
 
 				viewController.NavigationController.PushViewController (tipsVc, true);
 
 				return;
 			} else {
-				bgView.ClosedClicked += delegate {
+				tipsView.ClosedClicked += delegate {
 					// The tips view fades and goes, whatever the app added to the window since;
 					// nothing to remove on an empty window.
 					if (window.Subviews.Length == 0) {
 						return;
 					}
-					var mainView = bgView;
 
                     UIView.BeginAnimations ("Ani_Fade");
                     UIView.SetAnimationCurve (UIViewAnimationCurve.EaseInOut);
                     UIView.SetAnimationDuration (0.5f);
-                    UIView.SetAnimationTransition (UIViewAnimationTransition.CurlDown, mainView, true);
+                    UIView.SetAnimationTransition (UIViewAnimationTransition.CurlDown, tipsView, true);
 
-                    mainView.Alpha = 0.0f;
+                    tipsView.Alpha = 0.0f;
 
                    
 
@@ -128,25 +125,22 @@ namespace Xamarin.Controls {
 				    // detached so it stays visible while it fades.
 				    UIView.Animate (0.5f, () => {
 					},() => {
-						mainView.RemoveFromSuperview ();
+						tipsView.RemoveFromSuperview ();
 					});
                 };
 			}
 
-			animationCurve = UIViewAnimationCurve.EaseOut;
-			animationTransition = UIViewAnimationTransition.CurlUp;
-
 
 			UIView.BeginAnimations ("Ani_Fade");
-			UIView.SetAnimationCurve (animationCurve);
+			UIView.SetAnimationCurve (UIViewAnimationCurve.EaseOut);
 			UIView.SetAnimationDuration (0.5f);
-			UIView.SetAnimationTransition (animationTransition, window, true);
+			UIView.SetAnimationTransition (UIViewAnimationTransition.CurlUp, window, true);
 
 			// Alpha is set to 0 and then 1 inside the animation block so the added view fades in
 			// during the curl.
-			bgView.Alpha = 0.0f;
-			window.AddSubview (bgView);
-			bgView.Alpha = 1.0f;
+			tipsView.Alpha = 0.0f;
+			window.AddSubview (tipsView);
+			tipsView.Alpha = 1.0f;
 
 			UIView.CommitAnimations ();
 
