@@ -109,7 +109,7 @@ namespace Xamarin.Controls {
 			// ButtonsPanelHeight / 2 above the bottom edge.
 			nextButton.Frame = new RectangleF (Frame.Width - ButtonsPanelPadding - nextButtonWidth,
 				Frame.Height - ButtonsPanelHeight / 2 - nextButton.Frame.Height / 2,
-		   		nextButtonWidth,  nextImage.Size.Width + 5);
+		   		nextButtonWidth,  nextButtonWidth);
 			nextButton.TouchUpInside += HandleNext;
 			AddSubview (nextButton);
 
@@ -119,14 +119,14 @@ namespace Xamarin.Controls {
 			prevButton = new PrevTipButton ("tips_prev.png");
 			prevButton.Frame = new RectangleF (nextButton.Frame.X - ButtonsPadding - prevButtonWidth,
 				Frame.Height - ButtonsPanelHeight / 2 - prevButton.Frame.Height / 2,
-				prevButtonWidth, prevImage.Size.Width + 5);
+				prevButtonWidth, prevButtonWidth);
 			prevButton.TouchUpInside += HandlePrev;
 			AddSubview (prevButton);
 
 
 			quitButton = new QuitButton (tipsSettings.QuitButtonText);
 			// Pinned 25 points from the left, mirroring the next button's right padding.
-			quitButton.Frame = new RectangleF (25, Frame.Height - ButtonsPanelHeight / 2 - quitButton.Frame.Height / 2, 120, 40);
+			quitButton.Frame = new RectangleF (ButtonsPanelPadding, Frame.Height - ButtonsPanelHeight / 2 - quitButton.Frame.Height / 2, 120, 40);
 			quitButton.TouchUpInside += HandleQuit;
 			AddSubview (quitButton);
 
