@@ -26,16 +26,16 @@ namespace Xamarin.Controls.Buttons {
 			// The image is lifted by half its height so it sits centred on the box's top edge.
 			checkBoxView.Frame = new RectangleF (25, -checkBoxView.Image.Size.Height/2, 40, 40);
 
-			var textView = new UILabel ();
-			textView.Frame = new RectangleF (50, 0, Frame.Width, Frame.Height);
-			textView.TextColor = Styles.ShowAtTextColor;
-			textView.Font = Styles.ShowAtFont;
-			textView.BackgroundColor = UIColor.Clear;
-			textView.Text = text;
+			var label = new UILabel ();
+			label.Frame = new RectangleF (50, 0, Frame.Width, Frame.Height);
+			label.TextColor = Styles.ShowAtTextColor;
+			label.Font = Styles.ShowAtFont;
+			label.BackgroundColor = UIColor.Clear;
+			label.Text = text;
 			
 
 			AddSubview (checkBoxView);
-			AddSubview (textView);
+			AddSubview (label);
 
 
 			// A clear button over the whole box, added last so it sits above the image and label

@@ -3,7 +3,7 @@ namespace Xamarin.Controls.Buttons {
 	/// Moves to the next tip; the view makes it with tips_next.png.
 	/// </summary>
 	internal class NextTipButton : TipNavigationButton {
-		public NextTipButton (string buttonName) : base (buttonName)
+		public NextTipButton (string imageName) : base (imageName)
 		{
 		}
 	}

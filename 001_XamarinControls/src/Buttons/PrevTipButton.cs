@@ -3,7 +3,7 @@ namespace Xamarin.Controls.Buttons {
 	/// Moves to the previous tip; the view makes it with tips_prev.png.
 	/// </summary>
 	internal class PrevTipButton : TipNavigationButton {
-		public PrevTipButton (string buttonName) : base (buttonName)
+		public PrevTipButton (string imageName) : base (imageName)
 		{
 		}
 	}

@@ -10,9 +10,9 @@ namespace Xamarin.Controls.Buttons {
 	internal class TipNavigationButton : UIButton {
 
 
-		public TipNavigationButton (string buttonName)
+		public TipNavigationButton (string imageName)
 		{
-			var image = UIImage.FromResource (Assembly.GetAssembly (typeof (TipNavigationButton)), buttonName);
+			var image = UIImage.FromResource (Assembly.GetAssembly (typeof (TipNavigationButton)), imageName);
 			SetImage (image, UIControlState.Normal);
 			Frame = new RectangleF (0, 0, image.Size.Width, image.Size.Height);
 	  	}
